@@ -27,7 +27,7 @@ public class StCloudSaveController
             Directory.CreateDirectory(Application.persistentDataPath + SavePath);
         }
         // FileMode.Create replaces any existing save with the same name.
-        FileStream file = new FileStream(Application.persistentDataPath + SavePath + saveName + ".sav", FileMode.Create);
+        using FileStream file = new FileStream(Application.persistentDataPath + SavePath + saveName + ".sav", FileMode.Create);
         BinaryWriter writer = new BinaryWriter(file, Encoding.UTF8);
 
         // The flag records whether a string follows, so a null save reads back as null rather than
@@ -90,9 +90,9 @@ public class SteamCloudManager
 
     public void UploadData(string data, string fileName)
     {
-        byte[] dataToStore = Encoding.UTF8.GetBytes(data);
+        byte[] dataToStore = Encoding.UTF8.GetBytes(data ?? "");
         // The cloud copy holds plain UTF-8 text with no flag or length prefix, so its layout
-        // differs from the local .sav file.
+        // differs from the local .sav file, and a null save is stored as empty text.
         SteamRemoteStorage.FileWrite(fileName, dataToStore, dataToStore.Length);
     }
 

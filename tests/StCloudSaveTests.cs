@@ -26,8 +26,10 @@ public class StCloudSaveTests
     [Fact]
     public void LoadGivesNullForNullMissingAndUnreadableSaves()
     {
-        StCloudSaveController.Instance.Save(null, "empty", false);
+        StCloudSaveController.Instance.Save("old", "empty");
+        StCloudSaveController.Instance.Save(null, "empty");
         Assert.Null(StCloudSaveController.Instance.Load("empty"));
+        Assert.Equal("", SteamCloudManager.Instance.DownloadData("empty.sav"));
         Assert.Null(StCloudSaveController.Instance.Load("missing"));
         File.WriteAllBytes(Application.persistentDataPath + StCloudSaveController.SavePath + "broken.sav", new byte[0]);
         Assert.Null(StCloudSaveController.Instance.Load("broken"));
